@@ -64,7 +64,7 @@ public class TwoWayNode : ANode {
 		}
 		if (powerScript.isEmpty && ( Random.Range(1,50) + Random.Range (1,50) <(45-turnsGone*3) ) ) {
 			Destroy (currentPowerUp);
-			currentPowerUp = (GameObject) Instantiate(emptyPowerUp, transform.position, transform.rotation);
+			currentPowerUp = (GameObject) Instantiate(powerUp, transform.position, transform.rotation);
 			powerScript = (APower)currentPowerUp.GetComponent<APower>();
 			currentPowerUp.transform.parent = transform;
 		}
