@@ -30,7 +30,7 @@ public class BearScript : APlayer {
 			if (nodeScript.letPass) {
 				transform.position = Vector3.Lerp(currentNode.position, nextNode.position, (float)time/distBetweenPoints);
 				time+=deltaTime;
-				if (transform.position.Equals (nextNode.position)) {
+				if (transform.position == nextNode.position) {
 					currentNode=nextNode;
 					nodeScript = (ANode) currentNode.GetComponent<ANode>();
 					nextNode = nodeScript.nextNode;

@@ -20,7 +20,7 @@ public class PlayerScript : APlayer {
 			if (nodeScript.letPass) {
 				transform.position = Vector3.Lerp(currentNode.position, nextNode.position, (float)time/distBetweenPoints);
 				time+=deltaTime;
-				if (transform.position.Equals (nextNode.position)) {
+				if (transform.position == nextNode.position) {
 					nodeScript.playersOnNode--;
 					currentNode=nextNode;
 					nodeScript = (ANode) currentNode.GetComponent<ANode>();

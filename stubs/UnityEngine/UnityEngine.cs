@@ -108,6 +108,7 @@ namespace UnityEngine {
 		}
 	} //Rect
 	
+	#pragma warning disable CS0660, CS0661 //Equals stays exact; == allows for float rounding
 	public struct Vector3 {
 		public float x, y, z;
 		public static readonly Vector3 zero = new Vector3(0, 0, 0);
@@ -123,11 +124,17 @@ namespace UnityEngine {
 		}
 		
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) {
-			if (t >= 1) {
-				return b;
-			}
-			t = Math.Max(t, 0);
+			t = Math.Min(Math.Max(t, 0), 1);
 			return new Vector3(a.x + (b.x-a.x)*t, a.y + (b.y-a.y)*t, a.z + (b.z-a.z)*t);
+		}
+		
+		//the same place, but for float rounding
+		public static bool operator ==(Vector3 a, Vector3 b) {
+			return Distance(a, b) < 1e-4f;
+		}
+		
+		public static bool operator !=(Vector3 a, Vector3 b) {
+			return !(a == b);
 		}
 	} //Vector3
 	
