@@ -26,7 +26,7 @@ public abstract class ANode : MonoBehaviour {
 			powerScript.giveHimThePower(player);
 			Destroy (currentPowerUp);
 			currentPowerUp = (GameObject)Instantiate(emptyPowerUp, transform.position, transform.rotation);
-			powerScript = (APower)currentPowerUp.GetComponent<APower>();
+			powerScript = currentPowerUp.GetComponent<APower>();
 			currentPowerUp.transform.parent = transform;		
 		}
 	}

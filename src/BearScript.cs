@@ -12,14 +12,14 @@ public class BearScript : APlayer {
 	
 	// Use this for initialization
 	public override void Start () {
-		nodeScript = (ANode) start.GetComponent<ANode>();
+		nodeScript = start.GetComponent<ANode>();
 		currentNode=start;
 		nextNode = nodeScript.nextNode;
 		distBetweenPoints = Vector3.Distance(currentNode.position, nextNode.position);
 		
 		
 		foreach (Transform i in players) {
-			PlayerScript pScript = (PlayerScript) i.GetComponent<PlayerScript>();
+			PlayerScript pScript = i.GetComponent<PlayerScript>();
 			playerScripts.Add(pScript);
 		}
 	}
@@ -32,7 +32,7 @@ public class BearScript : APlayer {
 				time+=deltaTime;
 				if (transform.position == nextNode.position) {
 					currentNode=nextNode;
-					nodeScript = (ANode) currentNode.GetComponent<ANode>();
+					nodeScript = currentNode.GetComponent<ANode>();
 					nextNode = nodeScript.nextNode;
 					distBetweenPoints = Vector3.Distance(currentNode.position, nextNode.position);
 					time=0;

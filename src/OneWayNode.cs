@@ -9,9 +9,9 @@ public class OneWayNode : ANode {
 	public override void Start () {
 		letPass=true;
 		costMove=true;
-		nextScript = (ANode) nextNode.GetComponent<ANode>();
+		nextScript = nextNode.GetComponent<ANode>();
 		currentPowerUp = (GameObject)Instantiate(emptyPowerUp, transform.position, transform.rotation);
-		powerScript = (APower)currentPowerUp.GetComponent<APower>();
+		powerScript = currentPowerUp.GetComponent<APower>();
 		currentPowerUp.transform.parent = transform;
 	}
 	
@@ -35,7 +35,7 @@ public class OneWayNode : ANode {
 		if (powerScript.isEmpty && ( Random.Range(1,50) + Random.Range (1,50) <(60-turnsGone*5) ) ) {
 			Destroy (currentPowerUp);
 			currentPowerUp = (GameObject) Instantiate(powerUp, transform.position, transform.rotation);
-			powerScript = (APower)currentPowerUp.GetComponent<APower>();
+			powerScript = currentPowerUp.GetComponent<APower>();
 			currentPowerUp.transform.parent = transform;
 		}
 		nextScript.makePowers(i-turnsGone, turnsGone);

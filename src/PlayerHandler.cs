@@ -13,7 +13,7 @@ public class PlayerHandler : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		foreach (Transform i in players) {
-			APlayer pScript = (APlayer) i.GetComponent<APlayer>();
+			APlayer pScript = i.GetComponent<APlayer>();
 			playerScripts.Add(pScript);
 			pScript.pCamera.camera.enabled=false;
 		}
@@ -27,7 +27,7 @@ public class PlayerHandler : MonoBehaviour {
 			return;
 		}
 		if (playerScripts[currentPlayer].hasGone) {
-			APlayer temp = (APlayer)playerScripts[currentPlayer];
+			APlayer temp = playerScripts[currentPlayer];
 			do {
 				currentPlayer = (currentPlayer+1)%playerScripts.Count;
 			} while (playerScripts[currentPlayer].isDead);

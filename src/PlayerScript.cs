@@ -5,7 +5,7 @@ public class PlayerScript : APlayer {
 	
 	// Use this for initialization
 	public override void Start () {
-		nodeScript = (ANode) start.GetComponent<ANode>();
+		nodeScript = start.GetComponent<ANode>();
 		currentNode=start;
 		nextNode = nodeScript.nextNode;
 		nodeScript.playersOnNode++;
@@ -23,7 +23,7 @@ public class PlayerScript : APlayer {
 				if (transform.position == nextNode.position) {
 					nodeScript.playersOnNode--;
 					currentNode=nextNode;
-					nodeScript = (ANode) currentNode.GetComponent<ANode>();
+					nodeScript = currentNode.GetComponent<ANode>();
 					nextNode = nodeScript.nextNode;
 					distBetweenPoints = Vector3.Distance(currentNode.position, nextNode.position);
 					time=0;

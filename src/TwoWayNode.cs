@@ -9,10 +9,10 @@ public class TwoWayNode : ANode {
 	// Use this for initialization
 	public override void Start () {
 		
-		leftScript = (ANode)leftNode.GetComponent<ANode>();
-		rightScript = (ANode)rightNode.GetComponent<ANode>();
+		leftScript = leftNode.GetComponent<ANode>();
+		rightScript = rightNode.GetComponent<ANode>();
 		currentPowerUp = (GameObject)Instantiate(emptyPowerUp, transform.position, transform.rotation);
-		powerScript = (APower) currentPowerUp.GetComponent<APower>();
+		powerScript = currentPowerUp.GetComponent<APower>();
 		currentPowerUp.transform.parent = transform;
 	}
 	
@@ -65,7 +65,7 @@ public class TwoWayNode : ANode {
 		if (powerScript.isEmpty && ( Random.Range(1,50) + Random.Range (1,50) <(45-turnsGone*3) ) ) {
 			Destroy (currentPowerUp);
 			currentPowerUp = (GameObject) Instantiate(powerUp, transform.position, transform.rotation);
-			powerScript = (APower)currentPowerUp.GetComponent<APower>();
+			powerScript = currentPowerUp.GetComponent<APower>();
 			currentPowerUp.transform.parent = transform;
 		}
 		leftScript.makePowers(i-turnsGone/2, turnsGone);
