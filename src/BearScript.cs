@@ -19,8 +19,7 @@ public class BearScript : APlayer {
 		
 		
 		foreach (Transform i in players) {
-			PlayerScript pScript = i.GetComponent<PlayerScript>();
-			playerScripts.Add(pScript);
+			playerScripts.Add(i.GetComponent<PlayerScript>());
 		}
 	}
 	
